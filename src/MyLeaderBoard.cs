@@ -174,7 +174,7 @@ public class MyLeaderBoard : MonoBehaviour {
 		
 		//quick escape
 		
-		if (PlayerPrefs.GetInt ("Achievemen9", 0)>0)
+		if (PlayerPrefs.GetInt ("Achievement9", 0)>0)
 		{
 			GooglePlayManager.instance.reportAchievementById( Achievement9 );
 			PlayerPrefs.SetInt ("Achievement9",0);
@@ -269,8 +269,10 @@ public class MyLeaderBoard : MonoBehaviour {
 	
 	private void OnPlayerConnected() {
 
-		
-		
+		GooglePlayManager.instance.addEventListener ("achievements_loaded", OnAchivmentsLoaded);
+		GooglePlayManager.instance.addEventListener ("leaderboards_loeaded", OnLeaderBoardsLoaded);
+		GooglePlayManager.instance.loadAchievements();
+		GooglePlayManager.instance.loadLeaderBoards();
 	}
 	
 	private void OnConnectionResult(CEvent e)  {
