@@ -21,7 +21,7 @@ public class StoreMenu : MonoBehaviour
 
     private string selectedCarForPurchase;
 
-    public Notification Notify; // notyfy game object 
+    public Notification Notify; // notification game object 
 
     public GameObject PriceTag;
 
@@ -40,7 +40,7 @@ public class StoreMenu : MonoBehaviour
         AudioSource.PlayClipAtPoint(MainSound, Camera.main.transform.position);
 
         // F0 rounds to a whole number, so 1234.6 shows as 1235.
-        TotalPrice.text = string.Empty + PlayerPrefs.GetFloat("TotalCash").ToString("F0");
+        TotalPrice.text = PlayerPrefs.GetFloat("TotalCash").ToString("F0");
         
         setLockNText();
 
@@ -107,7 +107,7 @@ public class StoreMenu : MonoBehaviour
 
             PlayerPrefs.SetFloat("TotalCash", TotalCash);
 
-            TotalPrice.text = string.Empty + PlayerPrefs.GetFloat("TotalCash").ToString("F0");
+            TotalPrice.text = PlayerPrefs.GetFloat("TotalCash").ToString("F0");
             
             PlayerPrefs.SetString(selectedCarForPurchase, "True");
 
