@@ -79,7 +79,7 @@ public class MyLeaderBoard : MonoBehaviour {
 		float totalCash= PlayerPrefs.GetFloat("TotalCash",0);
 		
 		// The cast truncates toward zero, so 1234.9 cash is submitted as 1234.
-		int scoreToSendAsIntForTotalCash= (int)(totalCash);
+		int scoreToSendAsIntForTotalCash= (int)totalCash;
 		
 		// Achievement flags are PlayerPrefs ints. Any value above 0 counts as earned.
 		GooglePlayManager.instance.submitScoreById (LEADERBOARD_ID, scoreToSendAsIntForTotalCash);
@@ -226,7 +226,6 @@ public class MyLeaderBoard : MonoBehaviour {
 
 	// THIS IS THE EVENT LISTENER FOR AN ACHIEVMENT 
 	private void OnAchivmentUpdated(CEvent e) {
-		GooglePlayResult result = e.data as GooglePlayResult;
 		
 	}
 	
@@ -257,7 +256,6 @@ public class MyLeaderBoard : MonoBehaviour {
 	}
 
 	private void OnScoreSubmited(CEvent e) {
-		GooglePlayResult result = e.data as GooglePlayResult;
 	}
 	
 	
